@@ -28,6 +28,7 @@ namespace CpuReaderTest
             this.QrCertificate2 = new UI_Lib.QrCertificate();
             this.cmbqr001 = new System.Windows.Forms.ComboBox();
             this.labqr001 = new System.Windows.Forms.Label();
+            this.bttqr005 = new System.Windows.Forms.Button();
             this.tbcqr001.SuspendLayout();
             this.tbpqr002.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.picqr001)).BeginInit();
@@ -139,11 +140,22 @@ namespace CpuReaderTest
             this.labqr001.TabIndex = 82;
             this.labqr001.Text = "Language:";
             // 
+            // bttqr005
+            // 
+            this.bttqr005.Location = new System.Drawing.Point(1057, 4);
+            this.bttqr005.Name = "bttqr005";
+            this.bttqr005.Size = new System.Drawing.Size(87, 30);
+            this.bttqr005.TabIndex = 86;
+            this.bttqr005.Text = "Close";
+            this.bttqr005.UseVisualStyleBackColor = true;
+            this.bttqr005.Click += new System.EventHandler(this.bttqr005_Click);
+            // 
             // QrCodeSys
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(8F, 17F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.ClientSize = new System.Drawing.Size(1152, 992);
+            this.Controls.Add(this.bttqr005);
             this.Controls.Add(this.cmbqr001);
             this.Controls.Add(this.labqr001);
             this.Controls.Add(this.tbcqr001);
@@ -178,5 +190,6 @@ namespace CpuReaderTest
         private System.Windows.Forms.Button bttqr004;
         private System.Windows.Forms.PictureBox picqr001;
         private System.Windows.Forms.Button bttqr003;
+        private System.Windows.Forms.Button bttqr005;
     }
 }

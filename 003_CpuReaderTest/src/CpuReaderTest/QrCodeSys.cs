@@ -142,6 +142,7 @@ namespace CpuReaderTest
             labqr002.Text = Language.m_Strlabqrc011;
             bttqr003.Text = Language.m_Strbttqrc001;
             bttqr004.Text = Language.m_Strbttqrc007;
+            bttqr005.Text = Language.m_Strbttqr005;
             QrCertificate2.SetLanguage();
             // This rebuilds the type list, so each language change resets the QR type to the first
             // entry.
