@@ -31,6 +31,9 @@ namespace DatePicker
             calDate = new MonthCalendar();
             calDate.Location = new Point(0, labHeader.Height);
             calDate.MaxSelectionCount = 1;
+            // Mono 6.8 draws no day names or days in some sizes of the default font, 8.25 points
+            // among them; 8 points draws them.
+            calDate.Font = new Font(calDate.Font.FontFamily, 8F);
             calDate.DateSelected += calDate_DateSelected;
             Controls.Add(calDate);
             Controls.Add(labHeader);
