@@ -20,6 +20,7 @@ namespace DatePicker
             popup.Location = location;
             popup.Deactivate += delegate { popup.Close(); };
             popup.Show(owner);
+            popup.Activate();
         }
     }
 }
