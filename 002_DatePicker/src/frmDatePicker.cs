@@ -55,7 +55,6 @@ namespace DatePicker
 
         private void calDate_DateSelected(object sender, DateRangeEventArgs e)
         {
-            CurrentDate = e.Start;
             cmb_Cal.Value = e.Start;
             Close();
         }

@@ -123,33 +123,33 @@ namespace UI_Lib
             }
         }
 
-        private static T AddRow<T>(Control parent, ref Label label, T input, int row, int width) where T : Control
+        private T AddRow<T>(ref Label label, T input, int row, int width) where T : Control
         {
             label = new Label();
             label.AutoSize = true;
             label.Location = new Point(20, 23 + row * 45);
             input.Location = new Point(180, 20 + row * 45);
             input.Width = width;
-            parent.Controls.Add(label);
-            parent.Controls.Add(input);
+            Controls.Add(label);
+            Controls.Add(input);
             return input;
         }
 
         private void InitializeComponent()
         {
             SuspendLayout();
-            txtuqr001 = AddRow(this, ref labuqr001, new TextBox { MaxLength = 16 }, 0, 250);
-            txtuqr002 = AddRow(this, ref labuqr002, new TextBox { MaxLength = 4 }, 1, 80);
-            txtuqr003 = AddRow(this, ref labuqr003, new TextBox { MaxLength = 4 }, 2, 80);
-            txtuqr004 = AddRow(this, ref labuqr004, new TextBox { MaxLength = 16 }, 3, 250);
+            txtuqr001 = AddRow(ref labuqr001, new TextBox { MaxLength = 16 }, 0, 250);
+            txtuqr002 = AddRow(ref labuqr002, new TextBox { MaxLength = 4 }, 1, 80);
+            txtuqr003 = AddRow(ref labuqr003, new TextBox { MaxLength = 4 }, 2, 80);
+            txtuqr004 = AddRow(ref labuqr004, new TextBox { MaxLength = 16 }, 3, 250);
             txtuqr004.KeyPress += txtuqr004_KeyPress;
-            cmbuqr004 = AddRow(this, ref labuqr005, new ComboBox { DropDownStyle = ComboBoxStyle.DropDownList }, 4, 250);
-            txtuqr006 = AddRow(this, ref labuqr006, new DigitTextBox { MaxLength = 1 }, 5, 80);
-            adpuqr001 = AddRow(this, ref labuqr007, new advancedDatePicker(), 6, 250);
-            adpuqr002 = AddRow(this, ref labuqr010, new advancedDatePicker(), 7, 250);
-            txtuqr009 = AddRow(this, ref labuqr009, new DigitTextBox { MaxLength = 16 }, 8, 250);
-            txtuqr008 = AddRow(this, ref labuqr008, new TextBox { MaxLength = 50 }, 9, 400);
-            rpnuqr001 = AddRow(this, ref labuqr011, new RoundPanel { Height = 100 }, 10, 600);
+            cmbuqr004 = AddRow(ref labuqr005, new ComboBox { DropDownStyle = ComboBoxStyle.DropDownList }, 4, 250);
+            txtuqr006 = AddRow(ref labuqr006, new DigitTextBox { MaxLength = 1 }, 5, 80);
+            adpuqr001 = AddRow(ref labuqr007, new advancedDatePicker(), 6, 250);
+            adpuqr002 = AddRow(ref labuqr010, new advancedDatePicker(), 7, 250);
+            txtuqr009 = AddRow(ref labuqr009, new DigitTextBox { MaxLength = 16 }, 8, 250);
+            txtuqr008 = AddRow(ref labuqr008, new TextBox { MaxLength = 50 }, 9, 400);
+            rpnuqr001 = AddRow(ref labuqr011, new RoundPanel { Height = 100 }, 10, 600);
             rdbuqr006 = new RadioButton { Location = new Point(15, 15), AutoSize = true, Checked = true };
             rdbuqr007 = new RadioButton { Location = new Point(15, 55), AutoSize = true, Text = "40x40" };
             rdbuqr008 = new RadioButton { Location = new Point(115, 55), AutoSize = true, Text = "60x60" };
