@@ -36,9 +36,8 @@ namespace ReaderModule
         }
 
         static readonly byte[] CardSN = { 0x5A, 0x3C, 0x19, 0x07 };
-        // A blank card has no directories and no app key.
+        // A blank card has no directories.
         static readonly Dictionary<ushort, AppDirectory> Directories = new Dictionary<ushort, AppDirectory>();
-        static byte[] MasterKey, AppKey;
 
         static void Main()
         {
@@ -101,12 +100,12 @@ namespace ReaderModule
                     directory.Key = data.Skip(18).ToArray();
                     return RC_OK;
                 case 0x34:
-                    if (AppKey == null || !AppKey.SequenceEqual(data))
+                    // Restoring takes the current key of the first application directory.
+                    if (!Directories.TryGetValue(0x2001, out directory) || !directory.Key.SequenceEqual(data))
                     {
                         return RC_KEY_ERROR;
                     }
                     Directories.Clear();
-                    MasterKey = AppKey = null;
                     return RC_OK;
                 default:
                     return RC_NOT_SUPPORT_OPERATION;
@@ -123,11 +122,11 @@ namespace ReaderModule
             {
                 return RC_INIT_CARD_ERROR;
             }
-            MasterKey = data.Skip(1).Take(16).ToArray();
-            AppKey = data.Skip(17).ToArray();
+            // The master key at data[1..16] is not checked by any command here.
+            byte[] appKey = data.Skip(17).ToArray();
             for (int i = 1; i <= data[0]; i++)
             {
-                AppDirectory directory = new AppDirectory { Key = AppKey };
+                AppDirectory directory = new AppDirectory { Key = appKey };
                 directory.Files[0x17] = new byte[256];
                 Directories[(ushort)(0x2000 + i)] = directory;
             }

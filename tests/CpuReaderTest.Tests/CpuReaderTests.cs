@@ -1,7 +1,10 @@
 using System;
 using System.Diagnostics;
 using System.IO;
+using System.Linq;
 using System.Threading;
+using System.Threading.Tasks;
+using System.Windows.Forms;
 using CpuReaderTest;
 using Xunit;
 
@@ -72,7 +75,46 @@ namespace CpuReaderTest.Tests
             Assert.Equal(ResultCode.RC_KEY_ERROR, CpuReader.RM_ReadFileData(1, 0x00, 0x10, AppKey, out data));
             Assert.Null(data);
             Assert.Equal((ushort)0x6982, CpuReader.RM_GetLastSpecificError());
-            Assert.Equal(ResultCode.RC_OK, CpuReader.RM_RestroeCard(AppKey));
+            Assert.Equal(ResultCode.RC_OK, CpuReader.RM_RestroeCard(newKey));
+        }
+
+        [Fact]
+        public void TheFormRestoresTheCardWithTheChangedKey()
+        {
+            StartModule("mono {exe}");
+            using (CpuCardTestForm form = new CpuCardTestForm())
+            using (System.Windows.Forms.Timer closer = new System.Windows.Forms.Timer { Interval = 300 })
+            {
+                // Closes each result message box, so that the next button can be pressed.
+                closer.Tick += (sender, e) =>
+                {
+                    foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f != form).ToArray())
+                    {
+                        box.Close();
+                    }
+                };
+                form.Show();
+                closer.Start();
+                foreach (string button in new[] { "InitCommunication", "InitCard", "ModifyFileKey", "RestroeCard" })
+                {
+                    ((Button)form.Controls[button]).PerformClick();
+                }
+            }
+            // Only a restored, blank card takes a new initialisation.
+            Assert.Equal(ResultCode.RC_OK, CpuReader.RM_InitCard(4, AppKey, AppKey));
+        }
+
+        [Fact]
+        public void AFrameOverTheSendBufferIsRefused()
+        {
+            StartModule("mono {exe}");
+            Assert.True(CpuReader.RM_Init("COM3"));
+            foreach (byte length in new byte[] { 75, 240 })
+            {
+                Task<ResultCode> write = Task.Run(() => CpuReader.RM_WriteFileData(1, 0x00, length, AppKey, new byte[length]));
+                Assert.True(write.Wait(5000));
+                Assert.Equal(ResultCode.RC_ILLEGAL_PARAM, write.Result);
+            }
         }
 
         [Fact]

@@ -126,9 +126,10 @@ namespace CpuReaderTest
         {
             byte[] newKey = new byte[] { 0x00, 0x11, 0x22, 0x33, 0x44, 0x55, 0x66, 0x77, 0x88, 0x99, 0xAA, 0xBB, 0xCC, 0xDD, 0xEE, 0xFF };
 
-            // m_appKey keeps its old value after this call, so later steps still send the old key.
+            // On success m_appKey takes the new key, so later steps send it.
             if (CpuReader.RM_ModifyFileKey(m_appDir, m_appKey, newKey) == ResultCode.RC_OK)
             {
+                m_appKey = newKey;
                 MessageBox.Show("操作成功！");
             }
             else

@@ -322,17 +322,17 @@ namespace CpuReaderTest
             // The length byte counts the whole frame. A request with no data is 4 bytes: 04 01 15
             // E5.
             byte[] sendBuffer = new byte[100];
-            byte dataLen = 0;
+            int dataLen = 0;
 
             if (sendDatas != null)
             {
-                dataLen = (byte)sendDatas.Length;
+                dataLen = sendDatas.Length;
             }
 
             if (dataLen + COMMAND_PROTOCOL_LEN > sendBuffer.Length)
             {
                 // 内部错误，数据域长度超过报文最大长度，导致发送缓冲区溢出
-                while (true) ; 
+                return ResultCode.RC_ILLEGAL_PARAM;
             }
                 
             // 长度填充
