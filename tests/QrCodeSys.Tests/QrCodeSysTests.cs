@@ -110,6 +110,35 @@ namespace QrCodeSys.Tests
         }
 
         [Fact]
+        public void ACardCodeTooLongForItsSymbolKeepsTheLastImage()
+        {
+            Open();
+            Generate(2, "1234");
+            PictureBox picture = (PictureBox)Find("picqr001");
+            Image last = picture.Image;
+            bool shown = false;
+            using (Timer closer = new Timer { Interval = 300 })
+            {
+                // Closes the error message box.
+                closer.Tick += (sender, e) =>
+                {
+                    foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f != form).ToArray())
+                    {
+                        shown = true;
+                        box.Close();
+                    }
+                };
+                closer.Start();
+                // The command line can fill the card code past the box's 16 characters.
+                ((ComboBox)Find("cmbqr002")).SelectedIndex = 2;
+                certificate.txtuqr004.Text = new string('1', 100);
+                ((Button)Find("bttqr003")).PerformClick();
+            }
+            Assert.True(shown);
+            Assert.Same(last, picture.Image);
+        }
+
+        [Fact]
         public void ZalnetorAESMatchesTheFips197Example()
         {
             ZalnetorAES aes = new ZalnetorAES(ZalnetorAES.KeySize.Bits128, Hex("000102030405060708090a0b0c0d0e0f"));

@@ -274,8 +274,8 @@ namespace CpuReaderTest
 
         /// <summary>
         /// Renders the code on a white canvas with a 200-pixel caption band below it, plus the
-        /// chosen logo either centered on the code or in a strip under it. Returns null if any step
-        /// throws.
+        /// chosen logo either centered on the code or in a strip under it. A step that throws shows
+        /// its error; the result is null if encoding threw.
         /// </summary>
         private Bitmap GetQRCodeByZXingNet(string strMessage, int width, int height, bool blnLogo)
         {
@@ -332,8 +332,8 @@ namespace CpuReaderTest
                     filelength = (int)fs.Length; //獲得檔案長度 
                     Byte[] image = new Byte[filelength]; //建立一個字節陣列 
                     fs.Read(image, 0, filelength); //按位元組流讀取 
-                    System.Drawing.Image result1 = System.Drawing.Image.FromStream(fs);
                     fs.Close();
+                    System.Drawing.Image result1 = System.Drawing.Image.FromStream(new MemoryStream(image));
                     // Logos smaller than 120x120 are laid over the middle of the code; the largest
                     // goes below it.
                     if (logosize < 4)
@@ -362,6 +362,8 @@ namespace CpuReaderTest
                         stringFormat.Alignment = StringAlignment.Center;
                         stringFormat.LineAlignment = StringAlignment.Near;
                         graph.DrawString(QrCertificate2.txtuqr008.Text, mFont, mBrush, rect1, stringFormat);
+                        result.Dispose();
+                        result1.Dispose();
                         result = zConvertImage;
                         graph.Dispose();
                     }
@@ -390,6 +392,8 @@ namespace CpuReaderTest
                         stringFormat.Alignment = StringAlignment.Center;
                         stringFormat.LineAlignment = StringAlignment.Near;
                         graph.DrawString(QrCertificate2.txtuqr008.Text, mFont, mBrush, rect1, stringFormat);
+                        result.Dispose();
+                        result1.Dispose();
                         result = zConvertImage;
                         graph.Dispose();
                     }
@@ -412,15 +416,19 @@ namespace CpuReaderTest
                     stringFormat.Alignment = StringAlignment.Center;
                     stringFormat.LineAlignment = StringAlignment.Near;
                     graph.DrawString(QrCertificate2.txtuqr008.Text, mFont, mBrush, rect1, stringFormat);
+                    result.Dispose();
                     result = zConvertImage;
                     graph.Dispose();
                 }
+                mFont.Dispose();
+                mBrush.Dispose();
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                MessageBox.Show(ex.Message);
             }
 
-            // Null when encoding, file reading or drawing threw.
+            // Null when encoding threw; a later failure leaves what was drawn before it.
             return result;
         }
 
@@ -492,6 +500,10 @@ namespace CpuReaderTest
                 bool Haslogo = (QrCertificate2.rdbuqr007.Checked || QrCertificate2.rdbuqr008.Checked
                                 || QrCertificate2.rdbuqr009.Checked || QrCertificate2.rdbuqr010.Checked);
                 bt = GetQRCodeByZXingNet(mQrcode, 210, 210, Haslogo);
+                if (bt == null)
+                {
+                    return;
+                }
                 // temp01.png in the startup folder is overwritten on every generation.
                 bt.Save(tempPath, ImageFormat.Png);
                 bttqr004.Visible = true;
