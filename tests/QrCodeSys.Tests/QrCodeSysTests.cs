@@ -130,9 +130,7 @@ namespace QrCodeSys.Tests
                 };
                 closer.Start();
                 // The command line can fill the card code past the box's 16 characters.
-                ((ComboBox)Find("cmbqr002")).SelectedIndex = 2;
-                certificate.txtuqr004.Text = new string('1', 100);
-                ((Button)Find("bttqr003")).PerformClick();
+                Assert.Equal("0000000000001234", Generate(2, new string('1', 100)));
             }
             Assert.True(shown);
             Assert.Same(last, picture.Image);
