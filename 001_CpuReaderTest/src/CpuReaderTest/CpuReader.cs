@@ -168,16 +168,16 @@ namespace CpuReaderTest
             // sent.
             switch (appDir)
             {
-                case (byte)1:
+                case 1:
                     return 0x2001;
 
-                case (byte)2:
+                case 2:
                     return 0x2002;
 
-                case (byte)3:
+                case 3:
                     return 0x2003;
 
-                case (byte)4:
+                case 4:
                     return 0x2004;
                 
                 default:
@@ -402,7 +402,7 @@ namespace CpuReaderTest
             }
 
             // 长度错误，无数据可接受
-            if (receiveLen< 5)
+            if (receiveLen< RESPONSE_PROTOCOL_LEN)
             {
                 return ResultCode.RC_COMM_ERROR;
             }
