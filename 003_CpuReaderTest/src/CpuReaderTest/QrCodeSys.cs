@@ -21,10 +21,10 @@ namespace CpuReaderTest
         #region 導入 Dll 函數
 
         [DllImport("user32.dll", EntryPoint = "GetForegroundWindow", ExactSpelling = true, CharSet = CharSet.Auto)]
-        public static extern IntPtr GetF();
+        public static extern IntPtr GetForegroundWindow();
 
         [DllImport("user32.dll", EntryPoint = "SetForegroundWindow")]
-        public static extern bool SetF(IntPtr hWnd);
+        public static extern bool SetForegroundWindow(IntPtr hWnd);
 
         #endregion
 
@@ -84,7 +84,7 @@ namespace CpuReaderTest
 
             cmbqr001.Items.Clear();
             cmbqr001.DropDownStyle = ComboBoxStyle.DropDownList;
-            cmbqr001.Items.AddRange(new object[4] {"繁體中文", "简体中文", "English", "Other"});
+            cmbqr001.Items.AddRange(new object[] {"繁體中文", "简体中文", "English", "Other"});
             // The stored language must parse as an int within 0-3; the assignment fires the change
             // handler, so the language files are loaded here.
             cmbqr001.SelectedIndex = int.Parse(m_Settings.m_StrLanguage);
@@ -231,7 +231,7 @@ namespace CpuReaderTest
 
             if (mFileDialog.ShowDialog() == DialogResult.OK) // 使用者確定存檔！
             {
-                mstrName = mFileDialog.FileName.ToString();
+                mstrName = mFileDialog.FileName;
                 // Always written as JPEG, whatever extension the user types.
                 picqr001.Image.Save(mstrName, ImageFormat.Jpeg);
             }
@@ -250,7 +250,7 @@ namespace CpuReaderTest
 
                 if (mFileDialog.ShowDialog() == DialogResult.OK) // 使用者確定存檔！
                 {
-                    mstrName = mFileDialog.FileName.ToString();
+                    mstrName = mFileDialog.FileName;
                     picqr001.Image.Save(mstrName, ImageFormat.Jpeg);
                 }
             }
@@ -436,7 +436,7 @@ namespace CpuReaderTest
         {
             // Pads short card codes with leading zeros to 16 characters; longer input is kept
             // whole, not cut.
-            string mCardCodeHex = QrCertificate2.txtuqr004.Text.ToString().PadLeft(16, '0');
+            string mCardCodeHex = QrCertificate2.txtuqr004.Text.PadLeft(16, '0');
             string mQrcode = "";
             int Chksum = 0;
             string mhex;
@@ -456,7 +456,7 @@ namespace CpuReaderTest
                             QrCertificate2.txtuqr001.Text);
                     // If Calculate returns false, mQrcode stays empty and no image is produced.
                     if (mZalnetorQrCode.Calculate(mCardCodeHex,
-                        QrCertificate2.txtuqr009.StrValue.ToString().PadLeft(16, 'F'), QrCertificate2.cmbuqr004.SelectedIndex,
+                        QrCertificate2.txtuqr009.StrValue.PadLeft(16, 'F'), QrCertificate2.cmbuqr004.SelectedIndex,
                         QrCertificate2.txtuqr006.Value, QrCertificate2.adpuqr001.Value, QrCertificate2.adpuqr002.Value, false,
                         false, true, m_intCount))
                     {
