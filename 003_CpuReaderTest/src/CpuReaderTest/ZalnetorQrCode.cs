@@ -224,11 +224,9 @@ namespace CpuReaderTest
                 CardStatus[0] = (Byte)(Convert.ToInt16(StrDisableState, 16) + Convert.ToInt16(StrBlackState, 16) + Convert.ToInt16(StrCardLevel, 16) + Convert.ToInt16(strCardType, 16));
                 Array.Copy(CardStatus, 0, m_bQrData, DataCount, CardStatus.Length);
                 DataCount += CardStatus.Length;
-                DateTime StandrdMindStart = new DateTime(2020, 1, 1, 0, 0, 0);
                 Byte[] bQROnlineStart = new Byte[3];
                 try
                 {
-                    TimeSpan timeStart = DTStart - StandrdMindStart;
                     // This counts minutes from 2020-01-01, treating every month as 31 days, so it
                     // is not a true elapsed time. For example, 2021-03-05 14:30 gives
                     // ((((1*12+2)*31+4)*24+14)*60+30)=631590, which is 0x9A326 and becomes
@@ -236,7 +234,7 @@ namespace CpuReaderTest
                     long diffYMSS = ((((DTStart.Year - 2020) * 12 + (DTStart.Month - 1)) * 31 + (DTStart.Day - 1)) * 24 + DTStart.Hour) * 60 + DTStart.Minute;
                     // The value is padded to 6 hex digits, which is 3 bytes. Dates before 2020
                     // give a negative count.
-                    String StrQROnlineStart = Convert.ToString(Convert.ToInt64(diffYMSS), 16).PadLeft(dfArrayLength, '0');
+                    String StrQROnlineStart = Convert.ToString(diffYMSS, 16).PadLeft(dfArrayLength, '0');
                     CS_Chip.String2ByteArray(StrQROnlineStart, bQROnlineStart, 3);
                     Array.Reverse(bQROnlineStart);
                 }
@@ -253,9 +251,8 @@ namespace CpuReaderTest
                 Byte[] bQROnlineEnd = new Byte[3];
                 try
                 {
-                    TimeSpan timeEnd = DTEnd - StandrdMindStart;
                     long diffYMSE = ((((DTEnd.Year - 2020) * 12 + (DTEnd.Month - 1)) * 31 + (DTEnd.Day - 1)) * 24 + DTEnd.Hour) * 60 + DTEnd.Minute;
-                    String StrQROnlineEnd = Convert.ToString(Convert.ToInt64(diffYMSE), 16).PadLeft(dfArrayLength, '0');
+                    String StrQROnlineEnd = Convert.ToString(diffYMSE, 16).PadLeft(dfArrayLength, '0');
                     CS_Chip.String2ByteArray(StrQROnlineEnd, bQROnlineEnd, 3);
                     Array.Reverse(bQROnlineEnd);
                 }
