@@ -41,7 +41,7 @@ namespace DatePicker
             // The popup keeps this field so it can write the picked date back.
             f.cmb_Cal = this;
             //set date to form
-            f.CurrentDate = Convert.ToDateTime(this.Value);
+            f.CurrentDate = this.Value;
             this.Value = f.CurrentDate;
             //count position to show
             Point point = this.PointToScreen(new Point(button.Left - this.Width + button.Width, button.Bottom));
